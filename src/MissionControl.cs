@@ -35,9 +35,7 @@ public class MissionControl : MonoBehaviour
         foreach (Mission m in _GC.getNotCompletedMissions())
         {
             m.MissiontimePassed += Time.deltaTime;
-            // Seconds wrap at 60, so a mission time of 60 or more is never reached and the penalty
-            // below cannot fire.
-            m.MissionSecondsPassed = (int)m.MissiontimePassed % 60;
+            m.MissionSecondsPassed = (int)m.MissiontimePassed;
 
             bool completedMission = true;
             foreach (Task t in m.MissionTasks)
