@@ -185,8 +185,8 @@ namespace UnityEngine
         /// </summary>
         public static T Load<T>(string path) where T : Object, new()
         {
-            string folder = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources", System.IO.Path.GetDirectoryName(path));
-            string name = System.IO.Path.GetFileName(path);
+            string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
+            string name = Path.GetFileName(path);
             if (!Directory.Exists(folder) || Directory.GetFiles(folder, name + ".*").Length == 0)
             {
                 return null;
