@@ -131,7 +131,7 @@ public static class Host
         foreach (GameObject panel in ui.Missions)
         {
             string mission = panel.transform.GetChild(0).GetComponent<Text>().text;
-            if (mission == null)
+            if (mission == null || !panel.activeSelf)
             {
                 continue;
             }

@@ -55,9 +55,8 @@ public class MissionControl : MonoBehaviour
                 _GC.GamePoints += m.MissionScore;
             }
 
-            // Can fire in the same frame as completion, giving +score then -score for a net of
-            // zero.
-            if (m.MissionSecondsPassed >= m.MissionTime)
+            // Only a mission not completed in this frame can run out of time.
+            else if (m.MissionSecondsPassed >= m.MissionTime)
             {
                 m.MissionDone = true;
                 _GC.GamePoints -= m.MissionScore;

@@ -188,9 +188,7 @@ public class Path
                 steps[0] = new Step(origin.LocationPosition,true);
                 addToPath(steps, MapPoint.MAP_POS.BANIO_MEDIO, true, 1);
                 addToPath(steps, MapPoint.MAP_POS.BANIO_PUERTA, true, 2);
-                // Leaves the bathroom by teleporting to the bedroom-side hall door point rather
-                // than the bath-side one, then walks on from there.
-                addToPath(steps, MapPoint.MAP_POS.PASILLO_PUERTA_HAB, false, 3);
+                addToPath(steps, MapPoint.MAP_POS.PASILLO_PUERTA_BATH, false, 3);
                 addToPath(steps, MapPoint.MAP_POS.PASILLO_MEDIO_DERECHA, true, 4);
                 addToPath(steps, MapPoint.MAP_POS.PASILLO_PUERTA_COCINA, true, 5);
                 addToPath(steps, MapPoint.MAP_POS.COCHINA_PUERTA, false, 6);

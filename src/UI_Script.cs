@@ -50,6 +50,7 @@ public class UI_Script : MonoBehaviour
         // Misiones
         foreach (Mission m in _GC.getNotCompletedMissions())
         {
+            Missions[i].SetActive(true);
             Missions[i].transform.GetChild(0).GetComponent<Text>().text = m.MissionName;
             int j = 0;
             // Tasks
@@ -81,6 +82,11 @@ public class UI_Script : MonoBehaviour
             Missions[i].transform.GetChild(2).GetChild(0).GetComponent<RectTransform>().sizeDelta = new Vector2(progre, 30f);
 
             i++;
+        }
+        // Panels past the unfinished missions are hidden until a new mission fills them.
+        for (int z = i; z < Missions.Length; z++)
+        {
+            Missions[z].SetActive(false);
         }
         pointText.GetComponent<Text>().text = " Puntos: " + _GC.GamePoints;
 

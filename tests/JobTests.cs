@@ -144,6 +144,14 @@ public class JobTests
         Assert.Equal(" Puntos: 0", ui.pointText.GetComponent<Text>().text);
         Assert.Equal(Color.red, ui.LocationsPanel.transform.GetChild(3).GetComponent<Image>().color);
         Assert.Equal(Color.green, ui.LocationsPanel.transform.GetChild(0).GetComponent<Image>().color);
+        foreach (Task t in gc.getNotCompletedMissions()[2].MissionTasks)
+        {
+            t.TaskDone = true;
+        }
+        Engine.Frame(Host.FrameTime);
+        Assert.False(ui.Missions[2].activeSelf);
+        Engine.Frame(Host.FrameTime);
+        Assert.True(ui.Missions[2].activeSelf);
 
         Host.Command("key Escape");
         float passed = gc.activeMissions[0].MissiontimePassed;

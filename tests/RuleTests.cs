@@ -1,5 +1,6 @@
 // The rules that the jobs rest on: chore conditions, mission scoring and spawning, and the paths.
 using System;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -48,9 +49,12 @@ public class RuleTests
     }
 
     [Fact]
-    public void EveryPathRunsFromItsOriginToItsDestinationAndEndsWalking()
+    public void EveryPathRunsFromItsOriginToItsDestinationJumpsThroughDoorsAndEndsWalking()
     {
         Location origin = new Location("Frigo"), destination = new Location("Cama");
+        // A jump goes through one door, from the point on its one side to the point on its other.
+        var doors = new[] { (MapPoint.MAP_POS.COCHINA_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_COCINA), (MapPoint.MAP_POS.SALON_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_SALON), (MapPoint.MAP_POS.BANIO_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_BATH), (MapPoint.MAP_POS.HABITACION_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_HAB) }
+            .SelectMany(d => new[] { (new MapPoint(d.Item1).point, new MapPoint(d.Item2).point), (new MapPoint(d.Item2).point, new MapPoint(d.Item1).point) });
         foreach (Path.PATH_TYPE type in Enum.GetValues<Path.PATH_TYPE>())
         {
             Path path = new Path(type, origin, destination);
@@ -59,6 +63,13 @@ public class RuleTests
             Assert.Equal(destination.LocationPosition, path.steps[path.steps.Length - 1].GetVector());
             Assert.True(path.steps[path.steps.Length - 1].isMovement);
             Assert.Same(destination, path.destination);
+            for (int k = 1; k < path.steps.Length; k++)
+            {
+                if (!path.steps[k].isMovement)
+                {
+                    Assert.Contains((path.steps[k - 1].GetVector(), path.steps[k].GetVector()), doors);
+                }
+            }
         }
     }
 }
