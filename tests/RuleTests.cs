@@ -54,7 +54,7 @@ public class RuleTests
         Location origin = new Location("Frigo"), destination = new Location("Cama");
         // A jump goes through one door, from the point on its one side to the point on its other.
         var doors = new[] { (MapPoint.MAP_POS.COCHINA_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_COCINA), (MapPoint.MAP_POS.SALON_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_SALON), (MapPoint.MAP_POS.BANIO_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_BATH), (MapPoint.MAP_POS.HABITACION_PUERTA, MapPoint.MAP_POS.PASILLO_PUERTA_HAB) }
-            .SelectMany(d => new[] { (new MapPoint(d.Item1).point, new MapPoint(d.Item2).point), (new MapPoint(d.Item2).point, new MapPoint(d.Item1).point) });
+            .SelectMany(d => new[] { (new MapPoint(d.Item1).point, new MapPoint(d.Item2).point), (new MapPoint(d.Item2).point, new MapPoint(d.Item1).point) }).ToArray();
         foreach (Path.PATH_TYPE type in Enum.GetValues<Path.PATH_TYPE>())
         {
             Path path = new Path(type, origin, destination);
