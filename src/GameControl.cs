@@ -19,7 +19,7 @@ public class GameControl : MonoBehaviour
     public VideoPlayer gandalf;
 
     /// <summary>
-    /// Not read in the code shown here.
+    /// Read by PJMovement; PositionTrigger turns it off while a chore runs.
     /// </summary>
     public bool movementAllowed = true;
 

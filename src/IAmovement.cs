@@ -12,7 +12,7 @@ public class IAmovement : MonoBehaviour
     // Control de velocidad
     float speed = 2f;
     /// <summary>
-    /// Not read in the code shown here.
+    /// Not read.
     /// </summary>
     Vector3 destination;
 

@@ -69,7 +69,7 @@ public class MapPoint
                 point = new Vector3(27f, yPJ, 8f);break;
             case MAP_POS.SECRET_PUERTA: 
                 // SECRET_PUERTA lies far from the rest of the house (z 37.74), and none of the
-                // routes shown use it or PASILLO_SECRET.
+                // routes use it or PASILLO_SECRET.
                 point = new Vector3(33.6f, yPJ, 37.74f);break;
                 
         }
