@@ -8,14 +8,14 @@ public class MusicControl : MonoBehaviour
     
     public AudioClip[] music;
     private AudioSource audioSource;
-    int x = 0;
+    int clipIndex = 0;
     // Start is called before the first frame update
     void Start()
     {
         
         audioSource = transform.GetChild(0).GetComponent<AudioSource>();
         // music must hold at least one clip, or this index throws.
-        audioSource.clip = music[x];
+        audioSource.clip = music[clipIndex];
         audioSource.Play();
 
     }
@@ -26,13 +26,13 @@ public class MusicControl : MonoBehaviour
         // isPlaying is also false while the audio is paused, so this would skip to the next clip.
         if (!audioSource.isPlaying)
         {
-            x = x + 1;
-            if (x == music.Length)
+            clipIndex = clipIndex + 1;
+            if (clipIndex == music.Length)
             {
-                x = 0;
+                clipIndex = 0;
             }
 
-            audioSource.clip = music[x];
+            audioSource.clip = music[clipIndex];
             audioSource.Play();
         }
     }

@@ -24,20 +24,20 @@ public class PositionTrigger : MonoBehaviour
         // Only the object tagged Player starts tasks; any other collider is ignored.
         if (other.gameObject.tag == "Player")
         {
-            foreach (Mission r in gc.getNotCompletedMissions())
+            foreach (Mission mission in gc.getNotCompletedMissions())
             {
-                foreach (Task m in r.MissionTasks)
+                foreach (Task task in mission.MissionTasks)
                 {
-                    if (!m.TaskDone && m.TaskLocation.LocationName.Equals(TriggerName) && !gc.isLocationBusy(m.TaskLocation.LocationName))
+                    if (!task.TaskDone && task.TaskLocation.LocationName.Equals(TriggerName) && !gc.isLocationBusy(task.TaskLocation.LocationName))
                     {
                         // A task with a prerequisite only starts once that prerequisite is done; a
                         // null TaskRequired means no prerequisite.
-                        if (m.TaskRequired == null || m.TaskRequired.TaskDone)
+                        if (task.TaskRequired == null || task.TaskRequired.TaskDone)
                         {
-                            StartCoroutine(waitPJ(m.TaskLocation.LocationTime, other, m.TaskLocation.LocationName));
+                            StartCoroutine(waitPJ(task.TaskLocation.LocationTime, other, task.TaskLocation.LocationName));
                             // Marked done as soon as the coroutine starts, not when it ends, so a
                             // second entry during the wait cannot start the same task again.
-                            m.TaskDone = true;
+                            task.TaskDone = true;
                         }
                     }
                 }
