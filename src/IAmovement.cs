@@ -108,10 +108,9 @@ public class IAmovement : MonoBehaviour
         try
         {
             Path[] paths = destinations[currentLocation];
-            int number = paths.Length;
             // Range with int bounds excludes the upper value, so index is 0..Length-1; with two
             // paths each is chosen half the time.
-            int index = UnityEngine.Random.Range(0, number);
+            int index = UnityEngine.Random.Range(0, paths.Length);
             return paths[index];
         }
         catch(Exception e)
